@@ -74,9 +74,9 @@ public class OxygenManager : MonoBehaviour {
 			cm.ReceiveMessage (LanguageManager.instance.Get ("low_oxy"));
 		}
 
-		if (currentOxygen <= 0f) {
+		if (currentOxygen <= 0f && !ended) {
 			// An empty tank first pulls a canister from the inventory; only with none left does
-			// the round end.
+			// the round end, once.
 			if (im.LoadNewOxygenCanister () == false) {
 				if(mm.oneMissionCompleted){
 					RatePlugin.instance.RatePopUp ();	
