@@ -104,12 +104,14 @@ public class InventoryManager : MonoBehaviour {
 	void OnApplicationQuit(){}
 
 	/// <summary>
-	/// An empty slot only records the indices and leaves the info panel unchanged.
+	/// An empty slot records the indices and closes the info panel, so Use and Drop have no item
+	/// to act on.
 	/// </summary>
 	public void InventoryButtonPressed(Vector2 indices){
 		this.lastPressed = inventoryContent [(int)indices.x, (int)indices.y];
 		this.lastPressedIndices = indices;
 		if(this.lastPressed == null){
+			itemInfo.SetActive (false);
 			return;
 		}
 		itemInfo.SetActive (true);
@@ -130,24 +132,13 @@ public class InventoryManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Counters rise before a free slot is searched, so with all 16 slots full the counter still
-	/// grows while the item stays in the world.
+	/// Counters rise only when a free slot takes the item, so with all 16 slots full the item
+	/// stays in the world and is not counted.
 	/// </summary>
 	public void PickUp (GameObject go) {
 		PickableItem pi = go.GetComponent<PickableItem> ();
 		if (pi == null) {
 			return;
-		}
-		if (pi.GetItem ().type == Constants.ITEM_TYPE_OXYGEN_CANISTER) {
-			oxygenCanisters++;
-		} else 	if (pi.GetItem ().type == Constants.ITEM_TYPE_SHIP_PART) {
-			shipParts++;
-		} else 	if (pi.GetItem ().type == Constants.ITEM_TYPE_TRAP_PLACER) {
-			trapPlacers++;
-			// A fresh trap placer restarts the trap reminder.
-			usedTrap = false;
-		} else 	if (pi.GetItem ().type == Constants.ITEM_TYPE_FUEL_CANISTER) {
-			fuelCanisters++;
 		}
 		for (int i = 0; i < slotCount; i++) {
 			for (int j = 0; j < slotCount; j++) {
@@ -159,6 +150,17 @@ public class InventoryManager : MonoBehaviour {
 					go.SetActive (false);
 					go.transform.position = Vector3.zero;
 					slotVisuals[i, j].transform.GetChild (0).gameObject.GetComponent<Image>().sprite = pi.inventorySprite;
+					if (pi.GetItem ().type == Constants.ITEM_TYPE_OXYGEN_CANISTER) {
+						oxygenCanisters++;
+					} else 	if (pi.GetItem ().type == Constants.ITEM_TYPE_SHIP_PART) {
+						shipParts++;
+					} else 	if (pi.GetItem ().type == Constants.ITEM_TYPE_TRAP_PLACER) {
+						trapPlacers++;
+						// A fresh trap placer restarts the trap reminder.
+						usedTrap = false;
+					} else 	if (pi.GetItem ().type == Constants.ITEM_TYPE_FUEL_CANISTER) {
+						fuelCanisters++;
+					}
 					return;
 				}
 			}

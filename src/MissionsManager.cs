@@ -152,9 +152,9 @@ public class MissionsManager : MonoBehaviour {
 	}
 	public bool SecondaryObjectivesAchieved(){
 		// True if any one mission is done; the next method needs all three.
-		return minutes <= 0 || artifactsFound == artifactsNeeded || caughtAliens >= aliens;
+		return minutes <= 0 || artifactsFound >= artifactsNeeded || caughtAliens >= aliens;
 	}
 	public bool SecondaryObjectivesAchievedAll(){
-		return minutes <= 0 && artifactsFound == artifactsNeeded && caughtAliens >= aliens;
+		return minutes <= 0 && artifactsFound >= artifactsNeeded && caughtAliens >= aliens;
 	}
 }

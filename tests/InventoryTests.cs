@@ -48,6 +48,8 @@ public class InventoryTests : Play {
 		Assert.DoesNotContain (".", scene.Slots ());
 		Assert.NotNull (GameObject.Find ("FuelCanister(Clone)"));
 		Assert.True (scene.lootButton.activeSelf);
+		Loot ("OxygenCanister(Clone)");
+		Assert.False (Inventory.HasOxygenInInventory ());
 	}
 
 	[Fact]
@@ -68,6 +70,9 @@ public class InventoryTests : Play {
 		scene.gameManager.playerstate = "driving";
 		Open (0, 0);
 		Assert.False (scene.buttons ["use"].interactable);
+		Open (0, 1);
+		Assert.False (scene.itemInfo.activeSelf);
+		Open (0, 0);
 		Press ("close");
 		Assert.False (scene.itemInfo.activeSelf);
 		scene.Wait (60f);
