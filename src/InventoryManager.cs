@@ -81,7 +81,7 @@ public class InventoryManager : MonoBehaviour {
 	}
 
 	private bool firstUpdateDeactivated = false;
-	private float trapUseAnnounce = 60f;
+	private float trapUseAnnounce = Constants.ONE_MINUTE_IN_SECONDS;
 	private bool usedTrap;
 	void Update()
 	{
@@ -95,7 +95,7 @@ public class InventoryManager : MonoBehaviour {
 		// inactive; the reminder runs only while the inventory is open.
 		trapUseAnnounce -= Time.deltaTime;
 		if (!usedTrap && trapUseAnnounce < 0) {
-			trapUseAnnounce = 60f;
+			trapUseAnnounce = Constants.ONE_MINUTE_IN_SECONDS;
 			cm.ReceiveMessage (LanguageManager.instance.Get ("place_traps"));
 		}
 	}

@@ -12,7 +12,7 @@ public class MissionsManager : MonoBehaviour {
 	private int aliens = 5;
 	private string artifact = " artifacts";
 	private int artifactsNeeded = 1;
-	private int minutes = 5;
+	private int minutes = Constants.FIVE_MINUTES;
 
 	private int caughtAliens = 0;
 	private int artifactsFound = 0;
@@ -126,7 +126,7 @@ public class MissionsManager : MonoBehaviour {
 		totalMinutes++;
 		// Mission completion for the 5- and 10-minute marks is only set when the Play Games
 		// manager exists.
-		if (totalMinutes == 5 && GPGSManager.instance != null) {
+		if (totalMinutes == Constants.FIVE_MINUTES && GPGSManager.instance != null) {
 			oneMissionCompleted = true;
 			GPGSManager.instance.UnlockAchievement (GPGSManager.achievement_survivor);
 		}

@@ -12,7 +12,7 @@ public class OxygenManager : MonoBehaviour {
 	private float oxygenCap = 120f;
 	[SerializeField]
 	private float currentOxygen = 120f;
-	private float oxygenAnnounce = 60f; // announce lack of oxygen every N seconds
+	private float oxygenAnnounce = Constants.ONE_MINUTE_IN_SECONDS; // announce lack of oxygen every N seconds
 	[SerializeField]
 	private Image foregroundImage;
 	[SerializeField]
