@@ -112,9 +112,7 @@ public class MissionsManager : MonoBehaviour {
 	}
 	public void CaughtAlien(){
 		caughtAliens++;
-		// Compares against Constants.FIVE_MINUTES while the text uses aliens, which both appear as
-		// 5 here.
-		if (caughtAliens == Constants.FIVE_MINUTES) {			
+		if (caughtAliens == aliens) {			
 			if (GPGSManager.instance != null) {
 				GPGSManager.instance.UnlockAchievement (GPGSManager.achievement_5_aliens_trapped); 
 			}
