@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public class LootButton : MonoBehaviour {
 
-	private bool firstUpdateUnactivated = false;
+	private bool firstUpdateDeactivated = false;
 	private List<PickableItem> items = new List<PickableItem> ();
 
 	// Use this for initialization
@@ -17,9 +17,9 @@ public class LootButton : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Hidden after the first frame; LoadItem shows it again when an item comes in range.
-		if (!firstUpdateUnactivated) {
+		if (!firstUpdateDeactivated) {
 			this.gameObject.SetActive (false);
-			firstUpdateUnactivated = true;
+			firstUpdateDeactivated = true;
 		}
 	}
 
