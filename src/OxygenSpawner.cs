@@ -33,22 +33,22 @@ public class OxygenSpawner : MonoBehaviour {
 		kss.StartAnimation ();
 		int[] toSpawn = new int[numberSpawnedOnce];
 		int i = 0, j = 0;
-		bool condition;
+		bool unique;
 		int children = transform.childCount;
 
 
 		// Picks numberSpawnedOnce distinct child spawn points; needs at least that many children
 		// or the loop never ends.
 		while (true) {
-			condition = true;
+			unique = true;
 			toSpawn [i] = Random.Range (0, children);
 			for (j = 0; j < i; j++) {
 				if (toSpawn[i] == toSpawn[j]) {
-					condition = false;
+					unique = false;
 					break;
 				}
 			}
-			if (condition) {
+			if (unique) {
 				i++;
 			}
 			if (i >= numberSpawnedOnce) {
