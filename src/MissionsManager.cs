@@ -76,11 +76,11 @@ public class MissionsManager : MonoBehaviour {
 		if (caughtAliens >= aliens) {
 			aliensText.color = completedColor;
 		}
-		string p1 = LanguageManager.instance.Get ("mission_catch");
+		string mission = LanguageManager.instance.Get ("mission_catch");
 		// "#" in the localized text is replaced by the target count.
-		p1 = p1.Replace ("#", aliens.ToString ());
+		mission = mission.Replace ("#", aliens.ToString ());
 
-		aliensText.text = p1 + " (" + caughtAliens + " / " + aliens + ")";
+		aliensText.text = mission + " (" + caughtAliens + " / " + aliens + ")";
 	}
 	private void SetArtifactMissionText(){
 
